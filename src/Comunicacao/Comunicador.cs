@@ -172,7 +172,8 @@ namespace SyraLix.Comunicacao
         programacao,
         carregar_senha,
         gravar_senha,
-        relogio
+        relogio,
+        cmd_err
     }
 
     /// <summary>
