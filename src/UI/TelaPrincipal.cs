@@ -86,13 +86,13 @@ namespace SyraLix.UI
             DataSet source = xmlConnection.getEquipamentos;
 
             // The language defaults to the current Strings setting. The saved one replaces it only
-            // if its row reads and casts; otherwise the fallback is restored.
+            // if its row reads and converts; otherwise the fallback is restored.
             linguagem = (int)Strings.linguagem;
             if (source.Tables.Contains("UltimoSelecionado"))
             {
                 try
                 {
-                    linguagem = (int)source.Tables["UltimoSelecionado"].Rows[0]["linguagem"];
+                    linguagem = Convert.ToInt32(source.Tables["UltimoSelecionado"].Rows[0]["linguagem"]);
                     Strings.linguagem = (Strings.LINGUAGEM)linguagem;
                 }
                 catch { linguagem = (int)Strings.linguagem; }
@@ -442,6 +442,7 @@ namespace SyraLix.UI
                                     tipoConectado = "VW16Zxxx";
                                 System.Windows.Forms.MessageBox.Show(String.Format(Strings.O_equipamento_que_voce_esta_tentando_conectar_nao_e_um_X_mas_sim_um_YPT, eqtos, tipoConectado), Strings.Atencao, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 btn_programar.Text = Strings.Programar;
+                                comboboxEqtos.Enabled = true;
                                 if (Comunicador.IsConnected())
                                 {
                                     Comunicador.Disconnect();
@@ -630,11 +631,13 @@ namespace SyraLix.UI
         public Boolean Connect(String porta, byte[] senhaDownload)
         {
             try {
-                // A previous link is closed first so that the port is free for the new
-                // ModemControl.
+                // A previous link is closed and its thread stopped first, so that the port is free
+                // for the new ModemControl and no old thread keeps the program from ending.
                 if (Comunicador != null && Comunicador.IsConnected()) {
                     Comunicador.Disconnect();
                 }
+                if (Comunicador != null)
+                    Comunicador.Kill();
                 String[] ATs = null;
                 String[] ATCheckString = null;
                 int[] ATDelay = null;
@@ -913,7 +916,7 @@ namespace SyraLix.UI
 
         }
         /// <summary>
-        /// Stops any link before the window closes, then stores the selected index and the startup
+        /// Stops any link before the window closes, then stores the selected index and the current
         /// language for the next run.
         /// </summary>
         private void TelaPrincipal_FormClosing(object sender, FormClosingEventArgs e)
@@ -928,9 +931,7 @@ namespace SyraLix.UI
                 Comunicador.Kill();
             }
 
-            // linguagem is the value read at startup, so a language picked through the flags is
-            // not what gets stored here.
-            xmlConnection.Salvar_ultimo(comboboxEqtos.SelectedIndex, linguagem);
+            xmlConnection.Salvar_ultimo(comboboxEqtos.SelectedIndex, (int)Strings.linguagem);
         }
 
         #endregion
