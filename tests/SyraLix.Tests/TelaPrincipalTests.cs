@@ -162,6 +162,25 @@ namespace SyraLix.Tests
         }
 
         [Fact]
+        public void Nova_conexao_para_a_thread_do_enlace_anterior()
+        {
+            TelaPrincipal tela = new TelaPrincipal();
+            // Uma porta que nao abre: o enlace cai sozinho, sem Cancelar.
+            tela.Connect("COM7", new byte[] { 0x12, 0x34 });
+            ModemControl anterior = Campo<ModemControl>(tela, "modemControl");
+            try
+            {
+                tela.Connect("COM7", new byte[] { 0x12, 0x34 });
+                Assert.True(anterior.Stopped);
+            }
+            finally
+            {
+                anterior.Kill();
+                Campo<ModemControl>(tela, "modemControl").Kill();
+            }
+        }
+
+        [Fact]
         public void Fechar_guarda_modelo_e_idioma_para_o_proximo_inicio()
         {
             TelaPrincipal tela = new TelaPrincipal();
