@@ -9,6 +9,7 @@ namespace SyraLix.Comunicacao
     {
         private DataSet Equipamentos;
         private string folder_xml = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+        private Exception erro_leitura = null;
 
         public XmlConnection()
         {
@@ -31,13 +32,19 @@ namespace SyraLix.Comunicacao
                 // earlier come back under their saved names.
                 Equipamentos.ReadXml(folder_xml + "\\ProgramacaoSyraLix.xml", XmlReadMode.InferSchema);
             }
-            catch 
+            catch (Exception erro)
             {
+                // An existing file that cannot be read (locked or malformed) is left as it is, and
+                // the error is kept so that no later write replaces it with this DataSet.
+                if (System.IO.File.Exists(folder_xml + "\\ProgramacaoSyraLix.xml"))
+                {
+                    erro_leitura = erro;
+                    return;
+                }
                 try
                 {
-                    // If the file is missing or unreadable, the current DataSet is written out to
-                    // create it. Failures here are swallowed, so construction does not throw on
-                    // load.
+                    // If the file is missing, the current DataSet is written out to create it.
+                    // Failures here are swallowed, so construction does not throw on load.
                     Equipamentos.WriteXml(folder_xml + "\\ProgramacaoSyraLix.xml");
                 }
                 catch
@@ -47,6 +54,9 @@ namespace SyraLix.Comunicacao
 
         internal void Salvar_Xml(string tipoEqtoSelecionado, ArrayList[] listas , string porta, string senha)
         {
+            // The file that could not be read at start is not replaced: its read error is reported.
+            if (erro_leitura != null)
+                throw erro_leitura;
             DataTable tabelaSerial = new DataTable("Serial");
             tabelaSerial.Columns.Add(new DataColumn("porta", typeof(string)));
             tabelaSerial.Columns.Add(new DataColumn("senha", typeof(string)));
@@ -95,6 +105,8 @@ namespace SyraLix.Comunicacao
 
         internal void Salvar_ultimo(int indice,int linguagem)
         {
+            if (erro_leitura != null)
+                return;
             // Each call replaces the single row holding the last device index and language.
             DataTable tabela = new DataTable("UltimoSelecionado");
             tabela.Columns.Add(new DataColumn("indice", typeof(int)));

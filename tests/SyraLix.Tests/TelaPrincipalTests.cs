@@ -144,6 +144,22 @@ namespace SyraLix.Tests
         }
 
         [Fact]
+        public void Xml_ilegivel_fica_como_esta_ao_iniciar_salvar_e_fechar()
+        {
+            string arquivo = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ProgramacaoSyraLix.xml");
+            string cortado = "<Equipamentos><VW16Z_GPRS><funcao>21</funcao><valor>0A01011E</valor></VW16Z_GPRS><Serial>";
+            File.WriteAllText(arquivo, cortado);
+
+            TelaPrincipal tela = new TelaPrincipal();
+            Assert.Equal(cortado, File.ReadAllText(arquivo));
+            Campo<ComboBox>(tela, "comboboxEqtos").SelectedIndex = 5;
+            ArrayList[] vals = (ArrayList[])Chama(tela, "ExtrairFuncoesStrings");
+            Assert.ThrowsAny<Exception>(() => Campo<XmlConnection>(tela, "xmlConnection").Salvar_Xml("VW16Z GPRS", vals, "COM1", "1234"));
+            Chama(tela, "TelaPrincipal_FormClosing", null, null);
+            Assert.Equal(cortado, File.ReadAllText(arquivo));
+        }
+
+        [Fact]
         public void Programar_e_Cancelar_param_o_enlace_e_voltam_a_Programar()
         {
             TelaPrincipal tela = new TelaPrincipal();
