@@ -44,6 +44,8 @@ namespace System.IO.Ports
         {
             if (nomeporta != "COM1")
                 throw new IOException("The port '" + nomeporta + "' does not exist.");
+            if (aberta)
+                throw new InvalidOperationException("The port is already open.");
             aberta = true;
         }
 

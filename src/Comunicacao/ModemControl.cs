@@ -4,6 +4,7 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using System.Threading;
+using System.Runtime.CompilerServices;
 using System.Xml;
 using SyraLix.Properties;
 
@@ -344,6 +345,8 @@ namespace SyraLix.Comunicacao
                                         {
                                             maqstate = 0;
                                             viewer(0, Strings.Erro_na_execucao_do_comandoDP + " " + comando[index], false);
+                                            Retransmissoes = 0;
+                                            tt = Disconnect();      // fecha a porta e volta ao primeiro comando
                                         }
                                     }
                                 }
@@ -770,6 +773,8 @@ namespace SyraLix.Comunicacao
         
         
         // Método para leitura das informações da porta
+        // Sincronizado: roda no evento da serial e também na thread de execução (estado 3)
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void ReceiverHandle(object sender, SerialDataReceivedEventArgs e)
         {
             if (stopping == true)

@@ -121,5 +121,26 @@ namespace SyraLix.Tests
             Conecta("COM7", new byte[] { 0x12, 0x34 });
             Assert.StartsWith(Strings.Erro_ao_abrir_a_porta_serialDP, ProximoErro(10000));
         }
+
+        [Fact]
+        public void Comando_sem_resposta_fecha_a_porta_e_falha_de_novo_na_proxima_conexao()
+        {
+            // O painel responde "OK" ao START, nunca "NADA": as quatro tentativas se esgotam.
+            modem = new ModemControl("COM1", new[] { "START\r" }, new[] { "NADA" }, new[] { 100 }, 57600);
+            BlockingCollection<string> mensagens = new BlockingCollection<string>();
+            modem.setCurrentStatus((porcentagem, msg, isError) => mensagens.Add(msg));
+            string falha = Strings.Erro_na_execucao_do_comandoDP + " START\r";
+            string msg_recebida = null;
+            for (int conexao = 0; conexao < 2; conexao++)
+            {
+                modem.Connect();
+                DateTime limite = DateTime.Now.AddSeconds(5);
+                do
+                    Assert.True(DateTime.Now < limite && mensagens.TryTake(out msg_recebida, 5000));
+                while (msg_recebida != falha);
+                // O aviso vem antes de a thread fechar a porta.
+                System.Threading.Thread.Sleep(500);
+            }
+        }
     }
 }
