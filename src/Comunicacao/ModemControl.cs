@@ -47,7 +47,6 @@ namespace SyraLix.Comunicacao
         private int             modem_timer;
         private int             silent_timer;
         private int             desconect_pos;
-        private bool            tt;
         private int             TamanhoRxTotal;
         private bool            ModemLento = false;
 
@@ -326,7 +325,7 @@ namespace SyraLix.Comunicacao
                                     }
                                     catch
                                     {
-                                        tt = Disconnect();
+                                        Disconnect();
                                         viewer(0, Strings.Comunicacao_com_Porta_serial_nao_encontradaPT, false);
                                     }
 
@@ -346,7 +345,7 @@ namespace SyraLix.Comunicacao
                                             maqstate = 0;
                                             viewer(0, Strings.Erro_na_execucao_do_comandoDP + " " + comando[index], false);
                                             Retransmissoes = 0;
-                                            tt = Disconnect();      // fecha a porta e volta ao primeiro comando
+                                            Disconnect();      // fecha a porta e volta ao primeiro comando
                                         }
                                     }
                                 }
@@ -377,7 +376,7 @@ namespace SyraLix.Comunicacao
                                     acordadoPorExecute = true;
                                 }
                                 else
-                                    ok = rec_wait.WaitOne(200, true);
+                                    ok = rec_wait.WaitOne((int)MODEM.TICK_SLEEP, true);
 
                                 if (maqstate != 3)
                                     continue;
@@ -463,9 +462,9 @@ namespace SyraLix.Comunicacao
                                                        byte[] buf_local = new byte[tam_buf_local + 3 + 3];
                                                        buf_local[0] = (byte)(buf_local.Length >> 8);
                                                        buf_local[1] = (byte)(buf_local.Length & 0xFF);
-                                                       buf_local[2] = (byte)0;           //primeiro pacote a fazer a transmissao = 0
-                                                       buf_local[3] = (byte)0;           //primeiro pacote a fazer a transmissao = 0
-                                                       buf_local[4] = (byte)0;           // 00=sem informação complementar
+                                                       buf_local[2] = 0;           //primeiro pacote a fazer a transmissao = 0
+                                                       buf_local[3] = 0;           //primeiro pacote a fazer a transmissao = 0
+                                                       buf_local[4] = 0;           // 00=sem informação complementar
                                                        // Copia a parte do pacote util para o cliente
                                                        for (int j = 0; j < tam_buf_local; j++)
                                                        {
@@ -497,14 +496,14 @@ namespace SyraLix.Comunicacao
                                             int pos_s = 0;
                                             int tam_s = 0;
                                             int p_tx = 0;
-                                            lock (((ICollection)servicos).SyncRoot)
+                                            lock (servicos.SyncRoot)
                                             {
                                                 try
                                                 {
                                                     do
                                                     {
                                                         byte[] buf_local = (byte[])servicos[0];
-                                                        tam_s = (((int)buf_local[0]) << 8) + buf_local[1];
+                                                        tam_s = (buf_local[0] << 8) + buf_local[1];
                                                         // pega proximos servicos se couber no buffer de transmissão
                                                         while (6 + pos_s < tam_s)
                                                         {
@@ -535,12 +534,12 @@ namespace SyraLix.Comunicacao
                                                         if (servicos.Count != 0)
                                                         {
                                                             buf_local = (byte[])servicos[0];
-                                                            tam_s = (((int)buf_local[0]) << 8) + buf_local[1];
+                                                            tam_s = (buf_local[0] << 8) + buf_local[1];
                                                         }
                                                     } while (protver >= 0x20 && servicos.Count != 0 && p_tx + tam_s < buf_tx.Length); // faz processamento em bloco
 
                                                     enviaParilPack(buf_tx, p_tx);
-                                                    modem_timer = (p_tx * 34 + 5000) / 200;
+                                                    modem_timer = (p_tx * 34 + 5000) / (int)MODEM.TICK_SLEEP;
                                                     if (modem_timer > 100)
                                                         modem_timer = 100;
                                                 }
@@ -585,7 +584,7 @@ namespace SyraLix.Comunicacao
                                                     }
                                                     viewer(0, Strings.RetransmitindoPT_Senha_erradaIN, false);
                                                     enviaParilPack(buf_tx, qtosenviou);
-                                                    modem_timer = (qtosenviou * 34 + 5000) / 200;
+                                                    modem_timer = (qtosenviou * 34 + 5000) / (int)MODEM.TICK_SLEEP;
                                                     if (modem_timer > 100)
                                                         modem_timer = 100;
                                                     continue;
@@ -596,7 +595,7 @@ namespace SyraLix.Comunicacao
                                                     ocioso = false;
                                                     viewer(0, Strings.Retransmitindo3P, false);
                                                     enviaParilPack(buf_tx, qtosenviou);
-                                                    modem_timer = (qtosenviou * 34 + 5000) / 200;
+                                                    modem_timer = (qtosenviou * 34 + 5000) / (int)MODEM.TICK_SLEEP;
                                                     if (modem_timer > 100)
                                                         modem_timer = 100;
                                                     continue;
@@ -709,7 +708,7 @@ namespace SyraLix.Comunicacao
                         if (i < 3 + length)
                             crc += (uint)conteudo;
                         crc &= 0xFFFF;
-                        buf_hdlc[pos_buf_hdlc++] = (byte)(conteudo ^ (byte)0x20);
+                        buf_hdlc[pos_buf_hdlc++] = (byte)(conteudo ^ 0x20);
                         i++;
                     }
                     else
@@ -737,7 +736,7 @@ namespace SyraLix.Comunicacao
                 }
                 else if (i == 3 + length + 2)
                 {
-                    buf_hdlc[pos_buf_hdlc++] = (byte)(0x7E); //fim de pacote
+                    buf_hdlc[pos_buf_hdlc++] = 0x7E; //fim de pacote
                     i++;
                 }
             }                            
@@ -807,10 +806,10 @@ namespace SyraLix.Comunicacao
                     if (index < resposta.Length)
                     {
                         // Returns what is within the listed string to be checked in MODEM_TABLE
-                        string sss = System.Text.ASCIIEncoding.ASCII.GetString(buffer, 0, rx_pos);
-                        if (sss.Contains(resposta[index]))
+                        string recebido = System.Text.ASCIIEncoding.ASCII.GetString(buffer, 0, rx_pos);
+                        if (recebido.Contains(resposta[index]))
                         {
-                            int total_len = sss.IndexOf(resposta[index]) + resposta[index].Length;
+                            int total_len = recebido.IndexOf(resposta[index]) + resposta[index].Length;
                             // Apaga resposta já registrada! chuta buffer do início chegar no começo do texto
                             for (l = 0; l < rx_pos - total_len; l++)
                                 buffer[l] = buffer[l + total_len];
@@ -825,8 +824,8 @@ namespace SyraLix.Comunicacao
                     if (func_debug != null)
                     {
                         byte[] temp = new byte[rx_pos];
-                        for (int xx = 0; xx < rx_pos; xx++)
-                            temp[xx] = buffer[xx];
+                        for (int j = 0; j < rx_pos; j++)
+                            temp[j] = buffer[j];
                         func_debug("", temp);
                     }
 
@@ -990,7 +989,7 @@ namespace SyraLix.Comunicacao
 
         public int Execute(byte[] comando)
         {
-            lock (((ICollection)servicos).SyncRoot)
+            lock (servicos.SyncRoot)
             {
                 servicos.Add(comando);
                 if (ocioso == true)          /// write_in manda direto ocioso estado em idle protocolo para o modem
