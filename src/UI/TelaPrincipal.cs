@@ -47,7 +47,7 @@ namespace SyraLix.UI
         //Atributos para armazenar as informações contidas na interface como programar
         private ArrayList funcoes;
         private ArrayList valores;
-        private int Eqto;
+        private int endereco;
 
         private Panel panelHeader;
         private Label lblEqtos;
@@ -104,7 +104,7 @@ namespace SyraLix.UI
             if (source.Tables.Contains("Serial"))
             {
                 comboboxSerial.SelectedItem = source.Tables["Serial"].Rows[0]["porta"];
-                txtSenhaDownload.Text = (string)source.Tables["Serial"].Rows[0]["senha"].ToString();
+                txtSenhaDownload.Text = source.Tables["Serial"].Rows[0]["senha"].ToString();
             }
 
             if (source.Tables.Contains("UltimoSelecionado"))
@@ -460,7 +460,7 @@ namespace SyraLix.UI
                                 prgStatus.Maximum = 100;
                                 prgStatus.Value = numFuncoesProgramadas;
 
-                                commandControl.programar(Eqto, funcoes, valores);
+                                commandControl.programar(endereco, funcoes, valores);
                             }
                         }
                         catch
@@ -490,10 +490,6 @@ namespace SyraLix.UI
                         {
                             try
                             {
-                                String msg = commandControl.GetLastError().msg;
-                                msg = msg.Remove(0, 9);
-                                char[] msg_v = msg.ToCharArray();
-
                                 // The function index is read from the first three characters of
                                 // the last status message, e.g. "005..." gives 5.
                                 int indice = Convert.ToInt32(commandControl.GetLastError().msg.Substring(0, 3));
@@ -595,9 +591,9 @@ namespace SyraLix.UI
         /// opens the link. Any failure throws, and btn_programar_Click handles the throw by
         /// restoring the idle UI.
         /// </summary>
-        internal void programar(int Eqto, String porta, String senhaDownload, ArrayList funcoes, ArrayList valores)
+        internal void programar(int endereco, String porta, String senhaDownload, ArrayList funcoes, ArrayList valores)
         {
-            this.Eqto = Eqto;
+            this.endereco = endereco;
             this.funcoes = funcoes;
             this.valores = valores;
             // The password is read as hex pairs, and an odd trailing digit is dropped, e.g.
@@ -807,10 +803,10 @@ namespace SyraLix.UI
                     if (equipamento != "")
                     {
                         //Obtem endereco do barramento
-                        int Entryaddress;
+                        int endereco;
                         // The address must parse as an integer; anything else aborts before the
                         // port is touched.
-                        try { Entryaddress = Convert.ToInt32(txtEnderecoEqto.Text); }
+                        try { endereco = Convert.ToInt32(txtEnderecoEqto.Text); }
                         catch { throw new Exception(Strings.Endereco_invalido); }
                         //Obtem a porta serial.
                         String porta = comboboxSerial.Text;
@@ -826,7 +822,7 @@ namespace SyraLix.UI
                                 // programar throws.
                                 btn_programar.Text = Strings.Cancelar;
                                 comboboxEqtos.Enabled = false;
-                                programar(Entryaddress, porta, senhaDownload, vetorValores[0], vetorValores[1]);
+                                programar(endereco, porta, senhaDownload, vetorValores[0], vetorValores[1]);
                             }
                             else
                             {
