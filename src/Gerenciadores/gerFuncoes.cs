@@ -445,7 +445,7 @@ namespace SyraLix.Gerenciadores
         {
             switch (eqtoSelecionado)
             {
-                // The three EVVEREX models all use "48" and both VW16Z models use "01"; cases are
+                // The four EVVEREX models all use "48" and both VW16Z models use "01"; cases are
                 // kept apart per model although several return the same value.
                 case "EVVEREX GPRS IP +":
                 case "EVVEREX GPRS IP":
